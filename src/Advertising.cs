@@ -18,6 +18,7 @@ public class Advertising : MonoBehaviour
 		manager = GameManager.instance;
 		//Update the key of advertisement
 		manager.appKey = appKey;
+		manager.gameCountdown = countdownGames;
 	}
 	
 	private void OnGUI ()

@@ -36,5 +36,6 @@ public class DisplayAd : MonoBehaviour {
 	}
 	public void showad()
 	{
+		ShowAd = true;
 	}
 }
