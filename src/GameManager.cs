@@ -58,6 +58,12 @@ public class GameManager : MonoBehaviour
 	
 	private void Awake ()
 	{
+		// Take the scene's configured key and countdown before they are used below
+		Advertising settings = FindObjectOfType (typeof(Advertising)) as Advertising;
+		if (settings != null) {
+			appKey = settings.appKey;
+			gameCountdown = settings.countdownGames;
+		}
 		
 		//Prefs
 		

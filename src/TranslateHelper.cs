@@ -42,14 +42,11 @@ public class TranslateHelper : MonoBehaviour
             string TEXT_NAME = pair.Key;
             string TEXT_TRANSLATION = pair.Value;
 
-            // Find sees only active objects and returns the first name match. Labels that are
-            // inactive now, such as those in hidden windows, keep their text.
-            GameObject G = GameObject.Find(TEXT_NAME);
-            if (G)
+            // Every label of that name, inactive ones in hidden windows too.
+            foreach (Text T in Resources.FindObjectsOfTypeAll(typeof(Text)))
             {
-                // A matched object without a Text component throws here.
-                Text T = G.GetComponent<Text>();
-                T.text = TEXT_TRANSLATION;
+                if (T.name == TEXT_NAME)
+                    T.text = TEXT_TRANSLATION;
             }
         }
     }

@@ -16,6 +16,7 @@ namespace UnityEngine.Advertisements
 	{
 		static bool initialized;
 		public static int shown;
+		public static string gameId;
 		/// <summary>The outcome the next shown ad reports; a test may set another.</summary>
 		public static ShowResult result = ShowResult.Finished;
 
@@ -26,6 +27,7 @@ namespace UnityEngine.Advertisements
 		{
 			Console.WriteLine ("Advertisement.Initialize " + appId);
 			initialized = true;
+			gameId = appId;
 		}
 
 		public static bool isReady (string zoneId) { return initialized; }
@@ -43,6 +45,7 @@ namespace UnityEngine.Advertisements
 		internal static void Reset ()
 		{
 			initialized = false;
+			gameId = null;
 			shown = 0;
 			result = ShowResult.Finished;
 		}

@@ -40,6 +40,15 @@ namespace UnityEngine
 		}
 	}
 
+	public static class Resources
+	{
+		/// <summary>Every live object of the type, inactive ones too (no assets are loaded here).</summary>
+		public static Object[] FindObjectsOfTypeAll (Type type)
+		{
+			return GameObject.all.SelectMany (go => go.components).Where (type.IsInstanceOfType).ToArray ();
+		}
+	}
+
 	public class GameObject : Object
 	{
 		internal static List<GameObject> all = new List<GameObject> ();
@@ -90,6 +99,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
+		public string name { get { return gameObject.name; } }
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource> (); } }
 		internal virtual void Added () { }
 	}

@@ -30,10 +30,13 @@ public class GameTests
 	public void ShowAdButtonCountsGamesAndShowsAnAdPastTheCountdown ()
 	{
 		Scene.Launch ();
-		// The new manager counted one game, which passed its first countdown; the video ad is the other.
-		Assert.Equal (2, Advertisement.shown);
-		Assert.Equal (0, GameManager.instance.gamesPlayed);
+		// The new manager took Advertising's key and countdown (2) and counted one game; only the video ad showed.
+		Assert.Equal ("YOUR_UNITY_ADS_APP_KEY", Advertisement.gameId);
+		Assert.Equal (1, Advertisement.shown);
+		Assert.Equal (2, GameManager.instance.gamesPlayed);
 		Assert.Equal (new[] { "Show Ad", "Test Ad", "Save" }, GUI.labels);
+		Scene.Press ("20,20");
+		Assert.Equal (2, Advertisement.shown);
 		Scene.Press ("20,20");
 		Scene.Press ("20,20");
 		Assert.Equal (2, GameManager.instance.gamesPlayed);
@@ -48,14 +51,15 @@ public class GameTests
 	{
 		Scene.Launch ();
 		Scene.Press ("510,20");
-		Assert.Equal (3, Advertisement.shown);
-		Assert.Equal (0, GameManager.instance.gamesPlayed);
+		Assert.Equal (2, Advertisement.shown);
+		Assert.Equal (2, GameManager.instance.gamesPlayed);
 	}
 
 	[Fact]
 	public void SavedCountIsWhereTheNextManagerStarts ()
 	{
 		Scene.Launch ();
+		Scene.Press ("20,20");
 		Scene.Press ("250,20");
 		Assert.Equal (0, PlayerPrefs.GetInt ("played"));
 		Relaunch ();
@@ -171,7 +175,7 @@ public class GameTests
 		Assert.Equal ("Beenden", Label ("lbl_quit"));
 		Assert.Equal ("Ja", Label ("lbl_yes"));
 		// The options window was hidden when the labels were translated.
-		Assert.Equal ("lbl_back", Label ("lbl_back"));
+		Assert.Equal ("Zurück", Label ("lbl_back"));
 		Scene.Press ("btn_options");
 		Scene.Press ("btn_ai");
 		Scene.Press ("btn_enemy");
