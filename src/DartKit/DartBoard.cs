@@ -38,8 +38,7 @@ namespace DartKit
 				public Vector3 getFieldPosition (int index)
 				{
 						// Index is the board number 1 to 20.
-						int arrayIndex = index - 1;
-						return m_fields [arrayIndex];
+						return m_fields [index - 1];
 				}
 		}
 }
