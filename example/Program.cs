@@ -97,7 +97,7 @@ public static class Scene
 		// Fields clockwise from 20 at the top; each mesh is a short line across its ring.
 		board = Make ("DartBoard", null).AddComponent<DartBoard> ();
 		int[] numbers = { 20, 1, 18, 4, 13, 6, 10, 15, 2, 17, 3, 19, 7, 16, 8, 11, 14, 9, 12, 5 };
-		for (int k = 0; k < 20; k++)
+		for (int k = 0; k < numbers.Length; k++)
 			foreach (var ring in new[] { Tuple.Create ("T", 6f), Tuple.Create ("S", 8f), Tuple.Create ("D", 10f) })
 				Field (ring.Item1 + numbers [k], k * Math.PI / 10, ring.Item2);
 		Field ("S25", 0, 0);
