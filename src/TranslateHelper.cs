@@ -37,13 +37,14 @@ public class TranslateHelper : MonoBehaviour
         {
             Translate_USE = Translate_DE;
         }
+        // Every label, inactive ones in hidden windows too.
+        Object[] labels = Resources.FindObjectsOfTypeAll(typeof(Text));
         foreach (KeyValuePair<string, string> pair in Translate_USE)
         {
             string TEXT_NAME = pair.Key;
             string TEXT_TRANSLATION = pair.Value;
 
-            // Every label of that name, inactive ones in hidden windows too.
-            foreach (Text T in Resources.FindObjectsOfTypeAll(typeof(Text)))
+            foreach (Text T in labels)
             {
                 if (T.name == TEXT_NAME)
                     T.text = TEXT_TRANSLATION;
